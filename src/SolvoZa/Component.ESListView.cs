@@ -1,0 +1,15 @@
+using System.Windows.Forms;
+
+namespace SolvoZa
+{
+    public enum ListViewMoveDirection
+    {
+        Up, Down
+    }
+
+    public enum ListViewItemAction
+    {
+        Move, Copy
+    }
+
+}
