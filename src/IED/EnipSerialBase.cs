@@ -13,6 +13,7 @@ namespace IED
         public string PortName { get { return port.PortName; } }
         public int BaudRate { get { return port.BaudRate; } }
         public byte Address { get { return _address; } }
+        public bool IsConnected { get { return IsPortOpen; } }
 
         /// <summary>
         /// Keeps the current parity when the port already exists; a new port gets no parity.
@@ -56,7 +57,7 @@ namespace IED
 
         public virtual void Disconnect()
         {
-            if (port.IsOpen) port.Close();
+            if (IsPortOpen) port.Close();
         }
 
         private void InitializePort(string portName, int baudRate, Parity parity)

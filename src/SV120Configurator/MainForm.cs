@@ -128,15 +128,16 @@ namespace SV120Configurator
                 // Stored values are applied only if they are still valid: the port must still
                 // exist, the baud must be in the list, and the address must be within the
                 // control's range.
-                if (cmbPortName.Items.Contains(settings.PortName))
+                if (settings.PortName != null && cmbPortName.Items.Contains(settings.PortName))
                     cmbPortName.SelectedItem = settings.PortName;
                 if (cmbBaudRate.Items.Contains(settings.BaudRate))
                     cmbBaudRate.SelectedItem = settings.BaudRate;
                 if (nudAddress.Maximum >= settings.Address && nudAddress.Minimum <= settings.Address)
                     nudAddress.Value = settings.Address;
             }
-            // This falls back to the first port and 19200 baud when nothing valid was restored.
-            if (cmbPortName.SelectedIndex == -1)
+            // This falls back to the first port, if there is one, and 19200 baud when nothing valid
+            // was restored.
+            if (cmbPortName.SelectedIndex == -1 && cmbPortName.Items.Count > 0)
                 cmbPortName.SelectedIndex = 0;
             if (cmbBaudRate.SelectedIndex == -1)
                 cmbBaudRate.SelectedItem = 19200;
@@ -444,8 +445,9 @@ namespace SV120Configurator
 
         private void SetConnection()
         {
-            // SelectedItem must be non-null here, which the constructor guarantees by forcing a
-            // selection.
+            // With no port selected (none found) there is nothing to set up.
+            if (cmbPortName.SelectedItem == null)
+                return;
             enip.SetConnection(cmbPortName.SelectedItem.ToString(),
                 (int)cmbBaudRate.SelectedItem, (byte)nudAddress.Value);
         }

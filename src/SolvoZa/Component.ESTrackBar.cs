@@ -15,4 +15,10 @@ namespace SolvoZa
         Disabled = (int)TrackBarThumbState.Disabled
     }
 
+    /// <summary>
+    /// The track bar of CustomTrackBar.
+    /// </summary>
+    public class ESTrackBar : TrackBar
+    {
+    }
 }

@@ -15,9 +15,7 @@ namespace SolvoZa
                 if (!portsList.Contains(name)) portsList.Add(name);
             }
             portsList.Sort(ComparePortNames);
-            // Removing inside a forward loop skips the element after each removal, so two adjacent
-            // non-COM names leave the second one in.
-            for (int i = 0; i < portsList.Count; i++)
+            for (int i = portsList.Count - 1; i >= 0; i--)
                 if (string.IsNullOrEmpty(portsList[i]) || !portsList[i].StartsWith("COM"))
                     portsList.RemoveAt(i);
             return portsList;
