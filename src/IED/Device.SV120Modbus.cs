@@ -741,15 +741,15 @@ namespace IED
                         }
                     }
                 }
-                // If some ids were not found, the range ends at the furthest location that was
-                // found.
+                // If some ids were not found, the range ends one past the furthest location that
+                // was found.
                 if (curIdx < idList.Count)
                 {
                     max = 0;
                     for (h = 0; h < indexes.Length; h++)
                         max = Math.Max(max, indexes[h]);
                     if (max > 0)
-                        j = max;
+                        j = max + 1;
                     else
                         j = startingAddressIndex + 1;
                 }
@@ -760,8 +760,8 @@ namespace IED
                 {
                     registerCount += _configuration.AddressConfiguration.RegisterLocations[i2].RegisterCount;
                 }
-                measurementBytes = new byte[registerCount * 2];
             }
+            measurementBytes = new byte[registerCount * 2];
         }
 
         /// <summary>

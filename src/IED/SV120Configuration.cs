@@ -321,7 +321,7 @@ namespace IED
             index += 2;
             this.port1.AddressConfiguration.RestoreFromBinaryData(data, index, 292);
             index += 292;
-            this.port2.AddressConfiguration.RestoreFromBinaryData(data, index);
+            this.port2.AddressConfiguration.RestoreFromBinaryData(data, index, 292);
             index += 292;
             // Uses the raw resolution codes, e.g. codes 100 and 1000 give 1e-6 * 100000 = 0.1,
             // which equals the default.

@@ -11,8 +11,8 @@ namespace SolvoZa
 
         /// <summary>
         /// Splits value into length groups, last group first. Each group takes value modulo
-        /// baseValue but then divides by baseValue squared, e.g. 10203 with length 3 and base 10
-        /// gives [0, 2, 3].
+        /// baseValue and then divides by baseValue, e.g. 0x1234 with length 4 and base 16 gives
+        /// [1, 2, 3, 4].
         /// </summary>
         public static int[] Parse(int value, int length, int baseValue, bool reverse)
         {
@@ -21,7 +21,7 @@ namespace SolvoZa
             for (int i = result.Length - 1; i >= 0; i--)
             {
                 result[i] = value % baseValue;
-                value = value / (baseValue*baseValue);
+                value = value / baseValue;
             }
 
             // Reverse flips the finished array, so the last group computed ends up first.
