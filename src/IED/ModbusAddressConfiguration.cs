@@ -110,11 +110,9 @@ namespace IED
         /// </remarks>
         public void MoveMeasurementRegisterLocation(int fromIndex, int toIndex)
         {
-            // The location is looked up before the remove. Remove deletes the first equal item, so
-            // with duplicates it may not be the one at fromIndex.
             ModbusRegisterLocation location = _registerLocations[fromIndex];
 
-            _registerLocations.Remove(location);
+            _registerLocations.RemoveAt(fromIndex);
             // The inserted item is a clone, not the original instance. toIndex is applied after
             // the removal, so moving to a higher index lands one slot past where it would sit in
             // the original list.

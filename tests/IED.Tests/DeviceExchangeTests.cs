@@ -17,15 +17,7 @@ namespace IED.Tests
         [Fact]
         public void ReadGivesTheDeviceConfigurationAndDescription()
         {
-            SV120Configuration stored = new SV120Configuration();
-            stored.Brightness = 4;
-            stored.AveragingTime = 1500;
-            stored.Setpoints.D2Minimum.Enabled = true;
-            stored.Setpoints.D2Minimum.Value = 250.5f;
-            stored.Port2.BaudRate = 57600;
-            stored.Port2.AddressConfiguration.StartingAddress = 1000;
-            stored.Port2.AddressConfiguration.RemoveMeasurementRegisterLocation(0);
-            stored.Port2.AddressConfiguration.MoveMeasurementRegisterLocation(30, 2);
+            SV120Configuration stored = Configurations.NonDefault();
             byte[] block = stored.GetBytes();
             BitConverter.GetBytes(4711u).CopyTo(block, 4);
             BitConverter.GetBytes(0x4321u).CopyTo(block, 8);
@@ -45,14 +37,7 @@ namespace IED.Tests
                 Assert.True(received.WaitOne(Wait));
                 Assert.True(described);
                 SV120Configuration read = enip.Configuration;
-                Assert.Equal(4, read.Brightness);
-                Assert.Equal(1500, read.AveragingTime);
-                Assert.True(read.Setpoints.D2Minimum.Enabled);
-                Assert.Equal(250.5f, read.Setpoints.D2Minimum.Value);
-                Assert.Equal(57600, read.Port2.BaudRate);
-                Assert.Equal(1000, read.Port2.AddressConfiguration.StartingAddress);
-                Assert.Equal(ConfigurationBlockTests.Ids(stored.Port1.AddressConfiguration), ConfigurationBlockTests.Ids(read.Port1.AddressConfiguration));
-                Assert.Equal(ConfigurationBlockTests.Ids(stored.Port2.AddressConfiguration), ConfigurationBlockTests.Ids(read.Port2.AddressConfiguration));
+                Configurations.AssertSameSettings(stored, read);
                 string info = read.GetDeviceInfo();
                 Assert.Contains("№4711", info);
                 Assert.Contains("(v.1.2.3.4)", info);
