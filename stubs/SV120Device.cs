@@ -1,6 +1,6 @@
 // Stand-in for the SV120 transducer at the far end of a serial line, for the tests: a Modbus RTU
 // slave that serves the working port register, the configuration block and the measurement
-// registers from its own memory. It is not the device's firmware.
+// registers from its own memory. It is not the device's firmware. Its working port is port 1.
 using System;
 using System.Collections.Generic;
 using System.IO.Ports;
@@ -19,7 +19,6 @@ namespace Stubs
         private volatile bool running = true;
         private byte address;
         private byte[] block;
-        private int workingPort;
         private Dictionary<int, ushort> registerValues = new Dictionary<int, ushort>();
         private Dictionary<int, float> floatValues = new Dictionary<int, float>();
 
@@ -42,15 +41,6 @@ namespace Stubs
         public byte[] Block
         {
             get { lock (block) return (byte[])block.Clone(); }
-        }
-
-        /// <summary>
-        /// 0 for port 1, 1 for port 2.
-        /// </summary>
-        public int WorkingPort
-        {
-            get { return workingPort; }
-            set { workingPort = value; }
         }
 
         /// <summary>
@@ -163,7 +153,7 @@ namespace Stubs
                 }
                 else
                 {
-                    ushort value = register == WorkingPortRegister ? (ushort)workingPort : MeasurementWord(register - StartingAddress());
+                    ushort value = register == WorkingPortRegister ? (ushort)0 : MeasurementWord(register - StartingAddress());
                     reply[3 + i * 2] = (byte)(value >> 8);
                     reply[4 + i * 2] = (byte)value;
                 }
@@ -184,16 +174,16 @@ namespace Stubs
 
         private int StartingAddress()
         {
-            return BitConverter.ToUInt16(block, workingPort == 0 ? 94 : 96);
+            return BitConverter.ToUInt16(block, 94);
         }
 
         /// <summary>
-        /// The register at the given place of the working port's map: a 16-bit value, or the low
+        /// The register at the given place of port 1's map: a 16-bit value, or the low
         /// word (at the id) or the high word (at id + 1) of a float.
         /// </summary>
         private ushort MeasurementWord(int index)
         {
-            int id = BitConverter.ToUInt16(block, (workingPort == 0 ? 98 : 390) + index * 2);
+            int id = BitConverter.ToUInt16(block, 98 + index * 2);
             if (id >= 24 && id <= 71)
             {
                 float value;
