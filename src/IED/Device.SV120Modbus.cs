@@ -534,14 +534,14 @@ namespace IED
             // считывание данных полностью окончено с СВ120
             int indexInRegisters = measurementDataReadIndex / 2;
             // registerCount can be larger than the 125 registers one request allows, so the rest
-            // is requested from the next unread register.
+            // is requested from the next unread register, at most 125 at a time.
             if (indexInRegisters == registerCount)
             {
                 OnCompleteMeasurementDataReceived(measurementBytes);
             }
             else
             {
-                Send(new RequestBuilder(_address, 3, startingAddress + indexInRegisters, registerCount - indexInRegisters));
+                Send(new RequestBuilder(_address, 3, startingAddress + indexInRegisters, Math.Min(125, registerCount - indexInRegisters)));
             }
         }
 

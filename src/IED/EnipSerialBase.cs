@@ -78,7 +78,7 @@ namespace IED
                 returningData = new byte[bytesCount];
                 port.Read(returningData, 0, bytesCount);
             }
-            catch { }
+            catch { returningData = null; }
             ProcessData(returningData);
         }
 

@@ -167,11 +167,11 @@ namespace IED
             int index = 0;
 
             // The loop runs until the buffer is full rather than once per location, so any tail
-            // after the last location is padded with Empty ids. A multi-register location near the
-            // end can write past 292 bytes and throw, so the list must fit within 146 registers.
+            // after the last location is padded with Empty ids. Locations that do not fit whole
+            // within the 146 registers are left out.
             for (int i = 0; index < data.Length; i++)
             {
-                if (i < _registerLocations.Count)
+                if (i < _registerLocations.Count && index + _registerLocations[i].RegisterCount * 2 <= data.Length)
                 {
                     ModbusRegisterLocation location = _registerLocations[i];
 

@@ -337,6 +337,7 @@ namespace IED
         public static QuantityDefinition[] Definitions = new QuantityDefinition[] {Frequency,
                                                                                    PhaseACurrent, PhaseBCurrent, PhaseCCurrent, PhaseAVoltage, PhaseBVoltage, PhaseCVoltage, PhaseAActivePower, PhaseBActivePower, PhaseCActivePower,
                                                                                    PhaseAReactivePower, PhaseBReactivePower, PhaseCReactivePower, PhaseATotalPower, PhaseBTotalPower, PhaseCTotalPower, AverageVoltage, AverageCurrent, 
+                                                                                   LineVoltageAB, LineVoltageBC, LineVoltageAC,
                                                                                    AverageLinearVoltage, ActivePower, ReactivePower, TotalPower, FirstHarmonicPhaseACurrent, FirstHarmonicPhaseBCurrent, FirstHarmonicPhaseCCurrent,
                                                                                    FirstHarmonicPhaseAVoltage, FirstHarmonicPhaseBVoltage, FirstHarmonicPhaseCVoltage, FirstHarmonicPhaseAActivePower, FirstHarmonicPhaseBActivePower,
                                                                                    FirstHarmonicPhaseCActivePower, FirstHarmonicPhaseAReactivePower, FirstHarmonicPhaseBReactivePower, FirstHarmonicPhaseCReactivePower,

@@ -193,7 +193,7 @@ namespace IED
                 return false;
             }
 
-            if (this.d1Minimum.Enabled && (this.d1Minimum.Value + this.d1Minimum.Hysteresis > 1000000000f))
+            if (this.d1Minimum.Enabled && (this.d1Minimum.Value + this.d1Minimum.Hysteresis > 9990000f))
             {
                 RaiseEvent(
                     silent,
@@ -209,7 +209,7 @@ namespace IED
                 return false;
             }
 
-            if (this.d2Minimum.Enabled && (this.d2Minimum.Value + this.d2Minimum.Hysteresis > 1000000000f))
+            if (this.d2Minimum.Enabled && (this.d2Minimum.Value + this.d2Minimum.Hysteresis > 9990000f))
             {
                 RaiseEvent(
                     silent,

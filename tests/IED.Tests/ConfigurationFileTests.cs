@@ -38,6 +38,20 @@ namespace IED.Tests
             Assert.Equal(19200, opened.Port2.BaudRate);
         }
 
+        [Fact]
+        public void ALineVoltageDefinitionIsFoundAgainByItsShortName()
+        {
+            XmlSerializer xs = new XmlSerializer(typeof(QuantityDefinition));
+            StringWriter file = new StringWriter();
+            xs.Serialize(file, QuantityDefinition.LineVoltageBC);
+
+            QuantityDefinition read = (QuantityDefinition)xs.Deserialize(new StringReader(file.ToString()));
+
+            Assert.Equal("Линейное напряжение BC", read.Name);
+            Assert.Equal(Phase.BC, read.Phase);
+            Assert.Equal("В", read.Unit);
+        }
+
         private static SV120ConfigurationWrapper ThroughFile(SV120ConfigurationWrapper wrapper)
         {
             XmlSerializer xs = new XmlSerializer(typeof(SV120ConfigurationWrapper));

@@ -54,6 +54,20 @@ namespace IED.Tests
             Assert.Equal(new List<int> { 24, 3, 65535, 72 }, Configurations.Ids(restored));
         }
 
+        [Fact]
+        public void BytesLeaveOutLocationsThatDoNotFitTheBlock()
+        {
+            int[] ids = new int[146];
+            ModbusAddressConfiguration map = Map(ids);
+            map.AddMeasurementRegisterLocation(ModbusAddressConfiguration.SV120RegisterLocations[0]);
+            Assert.Equal(0, BitConverter.ToUInt16(map.GetBytes(), 290));
+
+            map.RemoveMeasurementRegisterLocation(145);
+            map.RemoveMeasurementRegisterLocation(145);
+            map.AddMeasurementRegisterLocation(ModbusAddressConfiguration.SV120RegisterLocations[24]);
+            Assert.Equal(65535, BitConverter.ToUInt16(map.GetBytes(), 290));
+        }
+
         /// <summary>
         /// A map built as the register dialog's Добавить… builds it, from the shared locations.
         /// </summary>

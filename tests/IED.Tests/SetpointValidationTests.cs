@@ -29,9 +29,9 @@ namespace IED.Tests
                 switch (rule)
                 {
                     case 0: Set(setpoints.D1Maximum, 0.1f, 0.05f); break;
-                    case 1: Set(setpoints.D1Minimum, 1000000000f, 1000f); break;
+                    case 1: Set(setpoints.D1Minimum, 9990000f, 1000f); break;
                     case 2: Set(setpoints.D2Maximum, 0.1f, 0.05f); break;
-                    case 3: Set(setpoints.D2Minimum, 1000000000f, 1000f); break;
+                    case 3: Set(setpoints.D2Minimum, 9990000f, 1000f); break;
                     case 4: Set(setpoints.D1Maximum, 104f, 5f); break;
                     case 5: Set(setpoints.D1Maximum, 1000f, 850f); Set(setpoints.D1Minimum, 100f, 900f); break;
                     case 6: Set(setpoints.D2Maximum, 104f, 5f); break;
