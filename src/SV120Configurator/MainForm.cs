@@ -173,6 +173,13 @@ namespace SV120Configurator
         /// <param name="message">Сообщение для строки состояния.</param>
         private void SetStatusMessage(string message)
         {
+            // Device events call this off the UI thread, where the label and the timer must not
+            // be touched.
+            if (InvokeRequired)
+            {
+                BeginInvoke(new StringArgumentMethodInvoker(SetStatusMessage), message);
+                return;
+            }
             // Restarting the timer gives every new message a full 10 s before it is cleared. An
             // empty message clears the text at once and does not touch the timer.
             if (!String.IsNullOrEmpty(message))

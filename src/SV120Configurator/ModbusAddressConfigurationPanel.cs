@@ -643,7 +643,9 @@ namespace SV120Configurator
                 }
             }
             this.MoveOrCopySelectedItems(operation, targetIndex);
-            lv.EnsureVisible(targetIndex);
+            // A refused copy past the last row leaves targetIndex one past the end.
+            if (targetIndex < lv.Items.Count)
+                lv.EnsureVisible(targetIndex);
         }
 
         /// <summary>
