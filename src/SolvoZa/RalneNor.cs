@@ -14,10 +14,10 @@ namespace SolvoZa
                 // Drops duplicate names before sorting.
                 if (!portsList.Contains(name)) portsList.Add(name);
             }
-            portsList.Sort(ComparePortNames);
             for (int i = portsList.Count - 1; i >= 0; i--)
                 if (string.IsNullOrEmpty(portsList[i]) || !portsList[i].StartsWith("COM"))
                     portsList.RemoveAt(i);
+            portsList.Sort(ComparePortNames);
             return portsList;
         }
 
