@@ -46,7 +46,7 @@ namespace SV120Configurator
             clearStatusTimer.Interval = 10000;
             clearStatusTimer.Tick += new EventHandler(ClearStatusMessage);
 
-            foreach (string portName in SolvoZa.RalneNor.GetPortNames())
+            foreach (string portName in SolvoZa.PortNames.GetPortNames())
                 cmbPortName.Items.Add(portName);
             // The same baud list fills the connection selector and both device port selectors.
             // UpdateGUI and UpdateConfiguration then match and unbox these items as int.

@@ -28,7 +28,7 @@ namespace IED.Tests
         {
             List<string> names = new List<string> { "COM10", "COM2", "COM1" };
 
-            names.Sort(RalneNor.ComparePortNames);
+            names.Sort(PortNames.ComparePortNames);
 
             Assert.Equal(new List<string> { "COM1", "COM2", "COM10" }, names);
         }

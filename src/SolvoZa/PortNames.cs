@@ -4,7 +4,7 @@ using System.IO.Ports;
 
 namespace SolvoZa
 {
-    public class RalneNor
+    public class PortNames
     {
         public static List<string> GetPortNames()
         {
