@@ -63,12 +63,12 @@ namespace IED
 
         private SV120Configuration _configurationToWrite;
 
-        private MeasurementData m;
+        private MeasurementData measurementData;
         public MeasurementData MeasurementData
         {
             get
             {
-                return m;
+                return measurementData;
             }
         }
 
@@ -295,7 +295,7 @@ namespace IED
                         AnswerLength = LastPacketSent.Length;
                     else if (LastPacketSent[1] == 16 && buffer[1] == 16)
                         AnswerLength = 8;
-                    else if (LastPacketSent[1] == 1 || (LastPacketSent[1] == 3 && ((int)LastPacketSent[5] * 2) == ((int)buffer[2])))
+                    else if (LastPacketSent[1] == 1 || (LastPacketSent[1] == 3 && LastPacketSent[5] * 2 == buffer[2]))
                         AnswerLength = buffer[2] + 5;
                     else
                     {
@@ -555,9 +555,9 @@ namespace IED
             List<int> measurementIdCollection = new List<int>();
             // Each measurement gets a flag, so when two measurements share an id each one takes
             // its own register location.
-            bool[] valueCollectedCollection = new bool[m.Count];
+            bool[] valueCollectedCollection = new bool[measurementData.Count];
 
-            foreach (MeasurementGroup measurementGroup in m)
+            foreach (MeasurementGroup measurementGroup in measurementData)
             {
                 foreach (Measurement measurementValue in measurementGroup)
                 {
@@ -585,7 +585,7 @@ namespace IED
                 }
 
                 int index = 0;
-                foreach (MeasurementGroup measurementGroup in m)
+                foreach (MeasurementGroup measurementGroup in measurementData)
                 {
                     foreach (Measurement measurementValue in measurementGroup)
                     {
@@ -611,15 +611,15 @@ namespace IED
                 }
                 dataIndex += (registerLocation.RegisterCount * 2);
 
-                if (valuesFilled == m.Count)
+                if (valuesFilled == measurementData.Count)
                     break;
             }
 
             // The raw values are scaled by the resolutions held in the configuration and then
             // rounded to four decimal places.
-            m.NormalizeValues(0.001f, _configuration.CurrentResolution.Normalization, _configuration.VoltageResolution.Normalization,
+            measurementData.NormalizeValues(0.001f, _configuration.CurrentResolution.Normalization, _configuration.VoltageResolution.Normalization,
                 _configuration.PowerNormalization, 1f, 1f);
-            m.RoundValues(4);
+            measurementData.RoundValues(4);
 
             if (MeasurementDataReceived != null)
                 MeasurementDataReceived(this);
@@ -672,12 +672,12 @@ namespace IED
         {
             List<int> idList = new List<int>();
 
-            if (m == null)
+            if (measurementData == null)
             {
-                m = new MeasurementData();
+                measurementData = new MeasurementData();
             }
 
-            foreach (MeasurementGroup measurementGroup in m)
+            foreach (MeasurementGroup measurementGroup in measurementData)
             {
                 foreach (Measurement measurementValue in measurementGroup)
                 {
