@@ -404,13 +404,13 @@ namespace IED
             {
                 // Достаём очередное значение uint16
                 // и добавляем к результату
-                result += (ulong)BitConverter.ToUInt16(data, index);
+                result += BitConverter.ToUInt16(data, index);
                 index += 2;
                 byteCount -= 2;
             }
             // Если остался последний байт - добавить к результату
             if (byteCount > 0)
-                result += (ulong)data[index];
+                result += data[index];
 
             // перенос старших разрядов полученной суммы в область младших
             while ((result >> 16) != 0)

@@ -99,7 +99,7 @@ namespace IED
         {
             this.BaudRate = wrapper.BaudRate;
             this.Address = wrapper.Address;
-            this.Parity = wrapper.Parity; ;
+            this.Parity = wrapper.Parity;
         }
         #endregion
     }

@@ -164,7 +164,7 @@ namespace IED
 
                 int j = i / 8;
 
-                s.Enabled = ((int)(data[index + j] & (1 << (i - (j * 8)))) != 0);
+                s.Enabled = ((data[index + j] & (1 << (i - (j * 8)))) != 0);
                 s.Value = System.BitConverter.ToSingle(data, index1);
                 s.Hysteresis = System.BitConverter.ToSingle(data, index2 + index1);
             }

@@ -19,7 +19,6 @@ namespace IED.Protocols.Modbus
             // CRC-16 as used by Modbus RTU: start value 0xFFFF, reflected polynomial 0xA001, least
             // significant bit first. endIndex is exclusive.
             int Result = 0xFFFF;            
-            int last = buffer.GetUpperBound(0);
             for (int i = startIndex; i < endIndex; i++)
             {
                 Result ^= buffer[i];

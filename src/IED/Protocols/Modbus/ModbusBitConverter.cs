@@ -102,14 +102,12 @@ namespace IED.Protocols.Modbus
         /// </summary>
         public static byte[] GetBytes(bool value)
         {
-            byte[] reg = new byte[2] {0, (byte)(value ? 1 : 0)};
-            return reg;
+            return new byte[2] {0, (byte)(value ? 1 : 0)};
         }
 
         public static byte[] GetBytes(byte value)
         {
-            byte[] reg = new byte[2] { 0, value };
-            return reg;
+            return new byte[2] { 0, value };
         }
 
         public static byte[] GetBytes(short value)
