@@ -16,7 +16,7 @@ namespace IED
 
         private List<ModbusRegisterLocation> _registerLocations;
         private int _startingAddress;
-        private static ReadOnlyCollection<ModbusRegisterLocation> _sv120FourWireRegisterLocations;
+        private static ReadOnlyCollection<ModbusRegisterLocation> _sv120RegisterLocations;
 
         #endregion
 
@@ -305,7 +305,7 @@ namespace IED
         {
             get
             {
-                return _sv120FourWireRegisterLocations;
+                return _sv120RegisterLocations;
             }
         }
 
@@ -366,7 +366,7 @@ namespace IED
                 new ModbusRegisterLocation(72, typeof(ushort), QuantityDefinition.Temperature, MeasurementType.None)
             };
 
-            _sv120FourWireRegisterLocations = new ReadOnlyCollection<ModbusRegisterLocation>(locations);
+            _sv120RegisterLocations = new ReadOnlyCollection<ModbusRegisterLocation>(locations);
         }
 
         #endregion
