@@ -898,7 +898,7 @@ namespace SV120Configurator
             this.chbSetpoint2Min.TabIndex = 22;
             this.chbSetpoint2Min.Text = "Уставка Q мин.";
             this.chbSetpoint2Min.UseVisualStyleBackColor = true;
-            this.chbSetpoint2Min.CheckedChanged += new System.EventHandler(this.chbSetting2Min_CheckedChanged);
+            this.chbSetpoint2Min.CheckedChanged += new System.EventHandler(this.chbSetpoint2Min_CheckedChanged);
             // 
             // nudVoltageCoefficient
             // 
@@ -919,7 +919,7 @@ namespace SV120Configurator
             this.chbSetpoint1Min.TabIndex = 16;
             this.chbSetpoint1Min.Text = "Уставка P мин.";
             this.chbSetpoint1Min.UseVisualStyleBackColor = true;
-            this.chbSetpoint1Min.CheckedChanged += new System.EventHandler(this.chbSetting1Min_CheckedChanged);
+            this.chbSetpoint1Min.CheckedChanged += new System.EventHandler(this.chbSetpoint1Min_CheckedChanged);
             // 
             // chbSetpoint2Max
             // 
@@ -930,7 +930,7 @@ namespace SV120Configurator
             this.chbSetpoint2Max.TabIndex = 19;
             this.chbSetpoint2Max.Text = "Уставка Q макс.";
             this.chbSetpoint2Max.UseVisualStyleBackColor = true;
-            this.chbSetpoint2Max.CheckedChanged += new System.EventHandler(this.chbSetting2Max_CheckedChanged);
+            this.chbSetpoint2Max.CheckedChanged += new System.EventHandler(this.chbSetpoint2Max_CheckedChanged);
             // 
             // chbSetpoint1Max
             // 
@@ -941,7 +941,7 @@ namespace SV120Configurator
             this.chbSetpoint1Max.TabIndex = 13;
             this.chbSetpoint1Max.Text = "Уставка P макс.";
             this.chbSetpoint1Max.UseVisualStyleBackColor = true;
-            this.chbSetpoint1Max.CheckedChanged += new System.EventHandler(this.chbSetting1Max_CheckedChanged);
+            this.chbSetpoint1Max.CheckedChanged += new System.EventHandler(this.chbSetpoint1Max_CheckedChanged);
             // 
             // cmbPort2BaudRate
             // 

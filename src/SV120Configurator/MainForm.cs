@@ -826,7 +826,7 @@ namespace SV120Configurator
         /// The background color only signals whether the setpoint is active. The values remain
         /// editable and are stored in either state.
         /// </summary>
-        private void chbSetting1Max_CheckedChanged(object sender, EventArgs e)
+        private void chbSetpoint1Max_CheckedChanged(object sender, EventArgs e)
         {
             if (chbSetpoint1Max.Checked)
             {
@@ -840,7 +840,7 @@ namespace SV120Configurator
             }
         }
 
-        private void chbSetting1Min_CheckedChanged(object sender, EventArgs e)
+        private void chbSetpoint1Min_CheckedChanged(object sender, EventArgs e)
         {
             if (chbSetpoint1Min.Checked)
             {
@@ -854,7 +854,7 @@ namespace SV120Configurator
             }
         }
 
-        private void chbSetting2Max_CheckedChanged(object sender, EventArgs e)
+        private void chbSetpoint2Max_CheckedChanged(object sender, EventArgs e)
         {
             if (chbSetpoint2Max.Checked)
             {
@@ -868,7 +868,7 @@ namespace SV120Configurator
             }
         }
 
-        private void chbSetting2Min_CheckedChanged(object sender, EventArgs e)
+        private void chbSetpoint2Min_CheckedChanged(object sender, EventArgs e)
         {
             if (chbSetpoint2Min.Checked)
             {
