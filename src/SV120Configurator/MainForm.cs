@@ -27,7 +27,7 @@ namespace SV120Configurator
         private static readonly Bitmap bmpIndicatorRed = Properties.Resources.discrete_active;
         private static readonly Bitmap bmpIndicatorGreen = Properties.Resources.discrete_normal;
 
-        IED.SV120Modbus enip = new SV120Modbus();
+        SV120Modbus enip = new SV120Modbus();
         OpenFileDialog openFileDialog = new OpenFileDialog();
         SaveFileDialog saveFileDialog = new SaveFileDialog();
         Timer clearStatusTimer = new Timer();
@@ -412,7 +412,7 @@ namespace SV120Configurator
             configuration.Port2.Address = (byte)nudPort2Address.Value;
             configuration.AveragingTime = (ushort)cmbAveragingTime.SelectedItem;
             configuration.DisplayUpdatePeriod = (ushort)cmbDisplayUpdatePeriod.SelectedItem;
-            configuration.DisplayMode = (SV120DisplayMode)(ushort)cmbIndicatorMode.SelectedIndex;
+            configuration.DisplayMode = (SV120DisplayMode)cmbIndicatorMode.SelectedIndex;
             configuration.Decimals = (ushort)cmbDecimals.SelectedIndex;
             configuration.Brightness = (ushort)tbBrightness.Value;
             configuration.VoltageCoefficient = (ushort)nudVoltageCoefficient.Value;
@@ -429,11 +429,11 @@ namespace SV120Configurator
             configuration.Setpoints.D2Minimum.Enabled = chbSetpoint2Min.Checked;
             configuration.Setpoints.D2Minimum.Value = (float)nudSetpoint2MinValue.Value;
             configuration.Setpoints.D2Minimum.Hysteresis = (float)nudSetpoint2MinHysteresis.Value;
-            configuration.CurrentLoop1.Mode = (SV120CurrentLoopMode)(ushort)cmbCurrentLoop1Mode.SelectedIndex;
-            configuration.CurrentLoop1.ConvertedProperty = (SV120CurrentLoopProperty)(ushort)cmbCurrentLoop1ConvertedProperty.SelectedIndex;
+            configuration.CurrentLoop1.Mode = (SV120CurrentLoopMode)cmbCurrentLoop1Mode.SelectedIndex;
+            configuration.CurrentLoop1.ConvertedProperty = (SV120CurrentLoopProperty)cmbCurrentLoop1ConvertedProperty.SelectedIndex;
             configuration.CurrentLoop1.MaxValue = (float)nudCurrentLoop1Maximum.Value;
-            configuration.CurrentLoop2.Mode = (SV120CurrentLoopMode)(ushort)cmbCurrentLoop2Mode.SelectedIndex;
-            configuration.CurrentLoop2.ConvertedProperty = (SV120CurrentLoopProperty)(ushort)cmbCurrentLoop2ConvertedProperty.SelectedIndex;
+            configuration.CurrentLoop2.Mode = (SV120CurrentLoopMode)cmbCurrentLoop2Mode.SelectedIndex;
+            configuration.CurrentLoop2.ConvertedProperty = (SV120CurrentLoopProperty)cmbCurrentLoop2ConvertedProperty.SelectedIndex;
             configuration.CurrentLoop2.MaxValue = (float)nudCurrentLoop2Maximum.Value;
 
             configuration.Setpoints.Validate();

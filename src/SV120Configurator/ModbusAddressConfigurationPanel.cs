@@ -423,7 +423,6 @@ namespace SV120Configurator
             }
             if (action == ListViewItemAction.Copy)
             {
-                bool cancel = false;                
                 int totalRegisters = 0;
                 foreach (ModbusRegisterLocation rl in this.configuration.RegisterLocations)
                 {
@@ -433,8 +432,7 @@ namespace SV120Configurator
                 {
                     totalRegisters += this.configuration.RegisterLocations[lvi.Index].RegisterCount;
                 }
-                cancel = totalRegisters > 145;
-                if (cancel)
+                if (totalRegisters > 145)
                 {
                     MessageBox.Show("Невозможно создать дубликат, так как будет превышено максимальное число параметров", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
